@@ -58,10 +58,10 @@ public class BlockScr : MonoBehaviour {
 		float point = PlaygroundController.Instance.TableLine;
 		// Distance from the table line to one block height below the screen bottom; raised to the
 		// current distance if the block is further away.
-		float maxDist = point - (GetScreen.bottom - Rend.bounds.size.y);  
+		float maxDist = point - (PNGetScreen.bottom - Rend.bounds.size.y);  
 		float dist = point - transform.position.y;
 
-		float bottom = GetScreen.bottom;
+		float bottom = PNGetScreen.bottom;
 		float top = PlaygroundController.Instance.TableLine;
 		 
 		float allPath = top - bottom;

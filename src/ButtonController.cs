@@ -113,6 +113,10 @@ public class ButtonController : InputBase
 	public void ResumeButton(){}
 
 	public void RestartButton(){
+		// Unpauses first, or the fade to the new game would wait on a frozen time scale.
+		if(GameManager.Instance.gPaused){
+			GameManager.Instance.Pause(false);
+		}
 		GameManager.Instance.LayoutTransition(GameManager.Scenes.Playground);
 	}
 
@@ -146,9 +150,7 @@ public class ButtonController : InputBase
 			break;
 		case Button.Menu:
 		MenuButton();
-		// Runs on this button's object; if the transition disables it within 2 seconds, the dance
-		// call never happens.
-		StartCoroutine(PeppaDance());
+		GameManager.Instance.StartCoroutine(PeppaDance());
 			break;
 		case Button.Pause:
 			PauseButton();

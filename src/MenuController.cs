@@ -29,6 +29,8 @@ public class MenuController : BaseController
     {
         ManagerGoogle.Instance.HideSmallBanner();
         SetBackGroundMenu();
+        sounds_btn.Init();
+        music_btn.Init();
         ObtavelPushService.Instance.PSInit("icon_app", "You are next Dance Hero!", "uid"); 
         AudioController.PlayMusic(MenuSource,MenuMusic,true);
     }
@@ -41,9 +43,9 @@ public class MenuController : BaseController
     {
         PlayInProgress = false;
         SpriteRenderer sr = SideL.GetComponent<SpriteRenderer>();
-        // Widens both sides so the left side spans GetScreen.right plus 0.5 world units; the scale
+        // Widens both sides so the left side spans PNGetScreen.right plus 0.5 world units; the scale
         // is multiplied, not set, so each call grows them further.
-        float fit_scale = (GetScreen.right+0.5f)/sr.bounds.size.x;
+        float fit_scale = (PNGetScreen.right+0.5f)/sr.bounds.size.x;
         Vector3 scale = SideL.transform.localScale;
         scale.x *= fit_scale;
         SideL.transform.localScale = scale;
@@ -53,11 +55,11 @@ public class MenuController : BaseController
         SideL.transform.localPosition = Vector3.forward;
         SideR.transform.localPosition = Vector3.forward;
 
-        List<Alignment> al_objs = new List<Alignment>();
-        al_objs.Add(PlayButton.GetComponent<Alignment>());
-        al_objs.Add(LeftButtons.GetComponent<Alignment>());
-        al_objs.Add(RightButtons.GetComponent<Alignment>());
-        al_objs.Add(HippaMenu.GetComponent<Alignment>());
+        List<PNAlignment> al_objs = new List<PNAlignment>();
+        al_objs.Add(PlayButton.GetComponent<PNAlignment>());
+        al_objs.Add(LeftButtons.GetComponent<PNAlignment>());
+        al_objs.Add(RightButtons.GetComponent<PNAlignment>());
+        al_objs.Add(HippaMenu.GetComponent<PNAlignment>());
 
         for (int i = 0; i < al_objs.Count; i++)
         {
@@ -65,7 +67,7 @@ public class MenuController : BaseController
             if (al_objs[i] != null)
                 al_objs[i].SetAlignment(); 
         }
-        Logo.transform.localPosition = Vector3.up * (GetScreen.top - 1);
+        Logo.transform.localPosition = Vector3.up * (PNGetScreen.top - 1);
         if (Light)
         {
             Light.transform.localPosition = Vector3.forward * 0.8f;
@@ -88,12 +90,12 @@ public class MenuController : BaseController
         if (!PlayInProgress)
         {
             PlayInProgress = true;
-            Logo.transform.DOLocalMoveY(GetScreen.top * 2, time).SetEase(Ease.InCubic).OnComplete(delegate ()
+            Logo.transform.DOLocalMoveY(PNGetScreen.top * 2, time).SetEase(Ease.InCubic).OnComplete(delegate ()
             {
-                HippaMenu.transform.DOLocalMoveY(GetScreen.top + 1, time * 2).OnComplete(delegate ()
+                HippaMenu.transform.DOLocalMoveY(PNGetScreen.top + 1, time * 2).OnComplete(delegate ()
                 {
-                    LeftButtons.transform.DOLocalMoveX(GetScreen.left * 2, time).SetEase(Ease.InCubic);
-                    RightButtons.transform.DOLocalMoveX(GetScreen.right * 2, time).SetEase(Ease.InCubic).OnComplete(delegate ()
+                    LeftButtons.transform.DOLocalMoveX(PNGetScreen.left * 2, time).SetEase(Ease.InCubic);
+                    RightButtons.transform.DOLocalMoveX(PNGetScreen.right * 2, time).SetEase(Ease.InCubic).OnComplete(delegate ()
                     {
                         GameManager.Instance.LayoutTransition(GameManager.Scenes.Playground);
                     });

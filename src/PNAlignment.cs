@@ -70,8 +70,17 @@ public class PNAlignment : MonoBehaviour {
 		
 		self.transform.position = temp + new Vector3(xOffs*scale,yOffs*scale,0);
 	}
-	void OnEnable () 
+
+	/// <summary>
+	/// Aligns alObj by this component's own settings.
+	/// </summary>
+	public void SetAlignment()
 	{
 		SetAlignment(alObj,vAlign,hAlign,xOffset,yOffset);
+	}
+
+	void OnEnable () 
+	{
+		SetAlignment();
 	}
 }

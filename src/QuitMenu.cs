@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using DG.Tweening;
 
 public partial class QuitMenu : MonoBehaviour {
 
@@ -56,6 +57,28 @@ public partial class QuitMenu : MonoBehaviour {
 	
 	public void CancelPressed(){
 		ShowMenu();
+	}
+
+	/// <summary>
+	/// Slides the quit panel in or out and fades the backdrop with it; ignored while a move runs.
+	/// </summary>
+	public void ShowMenu(){
+		if(isMoving){
+			return;
+		}
+
+		isMoving = true;
+		menuShown = !menuShown;
+
+		if(menuShown){
+			BackObject.SetActive(true);
+		}
+		PanelRaycaster.enabled = menuShown;
+
+		seq = DOTween.Sequence();
+		seq.Append(QuitMenuPanel.DOLocalMove(menuShown ? Vector2.zero : MenuShift, AnimationDuration));
+		seq.Join(BackPanel.DOFade(menuShown ? TargetAlpha : 0, AnimationDuration));
+		seq.OnComplete(CBEnd);
 	}
 
 	/// <summary>
