@@ -10,7 +10,7 @@ namespace DG.Tweening
 {
 	public delegate void TweenCallback();
 
-	public enum Ease { OutQuad, Linear, InCubic }
+	public enum Ease { OutQuad, InCubic }
 
 	public enum LogBehaviour { Default, Verbose, ErrorsOnly }
 
@@ -56,7 +56,7 @@ namespace DG.Tweening
 		{
 			if (set == null) set = begin();
 			float t = duration > 0 ? elapsed / duration : 1;
-			set(ease == Ease.Linear ? t : ease == Ease.InCubic ? t * t * t : 1 - (1 - t) * (1 - t));
+			set(ease == Ease.InCubic ? t * t * t : 1 - (1 - t) * (1 - t));
 		}
 	}
 

@@ -16,7 +16,6 @@ namespace Spine
 	public class TrackEntry
 	{
 		public string name;
-		public bool loop;
 		internal float time;
 	}
 
@@ -34,7 +33,7 @@ namespace Spine
 		public TrackEntry AddAnimation(int trackIndex, string animationName, bool loop, float delay)
 		{
 			if (!tracks.ContainsKey(trackIndex)) tracks[trackIndex] = new List<TrackEntry>();
-			TrackEntry entry = new TrackEntry { name = animationName, loop = loop };
+			TrackEntry entry = new TrackEntry { name = animationName };
 			tracks[trackIndex].Add(entry);
 			return entry;
 		}
