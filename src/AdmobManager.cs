@@ -179,7 +179,7 @@ public class AdmobManager : MonoBehaviour {
 
 	/// <summary>
 	/// Returns false when nothing is ready and only records the wish to show; the ready callback
-	/// shown here does not act on that wish for interstitials.
+	/// shows the interstitial once it arrives.
 	/// </summary>
 	public bool ShowInterstitial(){
 		if (isInterstitialReady){
@@ -240,8 +240,8 @@ public class AdmobManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Only the ready flag is cleared; loading stays as it was, so LoadBanner will not request
-	/// again if it was set.
+	/// Only the ready flag is cleared; a banner that has loaded is no longer loading, so LoadBanner
+	/// requests a new one.
 	/// </summary>
 	public void DestroyBanner(){
 		isBannerReady = false;
@@ -270,6 +270,7 @@ public class AdmobManager : MonoBehaviour {
 		}
 
 		isBannerReady = true;
+		isBannerLoading = false;
 
 		if (showIfBannerReady) {
 			ShowBanner ();
@@ -323,17 +324,24 @@ public class AdmobManager : MonoBehaviour {
 		}
 		isInterstitialReady = true;
 		isInterstitialLoading = false;
+
+		if (showIfInterstitialReady) {
+			ShowInterstitial ();
+			showIfInterstitialReady = false;
+		}
 	}
 	
 	/// <summary>
-	/// Retries at once without checking the disabled flag, so failures keep re-requesting.
+	/// Retries at once, as the banner does, for as long as ads are enabled.
 	/// </summary>
 	void OnFailedToReceiveAdInterstitial(string error) {
 		if (debug) {
 			print (GetType ().ToString () + " - OnFailedToReceiveAdInterstitial() Fired. Error: " + error);
 		}
 		isInterstitialLoading = false;
-		LoadInterstitial(showIfInterstitialReady);
+		if (!isAdvertsDisabled) {
+			LoadInterstitial(showIfInterstitialReady);
+		}
 	}
 	
 	/// <summary>

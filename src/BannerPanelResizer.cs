@@ -22,8 +22,8 @@ public class BannerPanelResizer : MonoBehaviour {
 	}
 
 	void OnEnable(){
-		// Always sized for the 320x50 banner plus 5% margin, whatever type the manager uses.
-		panel.sizeDelta = AdmobAd.Instance().GetAdSizeInPixels(AdmobAd.BannerAdType.Universal_Banner_320x50) * 1.05f;
+		// Sized for the manager's banner type plus 5% margin.
+		panel.sizeDelta = AdmobAd.Instance().GetAdSizeInPixels(AdmobManager.Instance.BannerAdType) * 1.05f;
 
 		Vector2 anchor = GetAnchor(AdmobManager.Instance.BannerAdPosition);
 

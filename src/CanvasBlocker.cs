@@ -11,7 +11,7 @@ public class CanvasBlocker : MonoBehaviour {
 	public static event ActionCallback OnClick;
 
 	/// <summary>
-	/// Both enable and disable raise the event with true.
+	/// Enable raises the event with true, disable with false.
 	/// </summary>
 	void OnEnable(){
 		if(OnCanvasLocked != null)
@@ -20,7 +20,7 @@ public class CanvasBlocker : MonoBehaviour {
 	
 	void OnDisable(){
 		if(OnCanvasLocked != null)
-			OnCanvasLocked(true);
+			OnCanvasLocked(false);
 	}
 
 	/// <summary>

@@ -16,6 +16,11 @@ public class AdsTests
 		Game.Run("tap Pause", "tap PauseMenu", "wait 1.2");
 		Assert.False(AdmobManager.Instance.isBannerVisible);
 		Assert.Null(GameObject.Find("bannerback"));
+
+		AdmobManager.Instance.DestroyBanner();
+		AdmobManager.Instance.LoadBanner();
+		Game.Run("wait 0.1");
+		Assert.True(AdmobManager.Instance.isBannerReady);
 	}
 
 	[Fact]
@@ -33,6 +38,12 @@ public class AdsTests
 		Game.Run("wait 3");
 		Assert.False(ads.isInterstitialVisible);
 		Assert.True(ads.isInterstitialReady);
+
+		Assert.True(ads.ShowInterstitial());
+		Game.Run("wait 0.1");
+		Assert.False(ads.ShowInterstitial());
+		Game.Run("wait 3.1");
+		Assert.True(ads.isInterstitialVisible);
 	}
 
 	[Fact]

@@ -50,14 +50,20 @@ public class MenuTests
 	public void SettingsPanelOpensAndItsBlockerClosesIt()
 	{
 		Game.Start();
+		bool locked = false;
+		CanvasBlocker.Callback record = value => locked = value;
+		CanvasBlocker.OnCanvasLocked += record;
 		Game.Run("press Settings", "wait 0.5");
 		Assert.Equal(1, Game.Get<Transform>("SettingsPannel").localScale.x);
 		Assert.Null(GameObject.Find("SettingsBox"));
+		Assert.True(locked);
 
 		Game.Run("press Blocker", "wait 0.5");
+		CanvasBlocker.OnCanvasLocked -= record;
 		Assert.Null(GameObject.Find("SettingsPannel"));
 		Assert.Null(GameObject.Find("Blocker"));
 		Assert.NotNull(GameObject.Find("Settings"));
+		Assert.False(locked);
 	}
 
 	[Fact]
