@@ -96,7 +96,7 @@ public static class Scene
 		play.TableLine = 3;
 		play.SpawnInterval = 1.2f;
 		play.GoodSound = clips["good"];
-		play.MiscklicSound = clips["miss"];
+		play.MisclickSound = clips["miss"];
 		play.PassedBySound = clips["passed"];
 
 		play.Holes = new HoleScr[4];
@@ -162,13 +162,13 @@ public static class Scene
 	{
 		SettingsPanel settings = Obj("SettingsUI", ui, 0, 0).AddComponent<SettingsPanel>();
 		settings.box = (RectTransform)Obj("SettingsBox", settings.transform, 0, 0, true).transform;
-		Control(Obj("Settings", settings.box, 0, 0), settings.OpenSettingsPannel);
+		Control(Obj("Settings", settings.box, 0, 0), settings.OpenSettingsPanel);
 		CanvasBlocker blocker = Obj("Blocker", settings.transform, 0, 0).AddComponent<CanvasBlocker>();
 		blocker.gameObject.AddComponent<Button>().onClick.AddListener(() => blocker.Action(new BaseEventData()));
 		settings.blocker = blocker.gameObject;
-		settings.pannel = (RectTransform)Obj("SettingsPannel", settings.transform, 0, 0, true).transform;
-		SettingToggle("MusicToggle", settings.pannel, AudioToggle.Toggles.Music);
-		SettingToggle("SoundsToggle", settings.pannel, AudioToggle.Toggles.Sounds);
+		settings.panel = (RectTransform)Obj("SettingsPanel", settings.transform, 0, 0, true).transform;
+		SettingToggle("MusicToggle", settings.panel, AudioToggle.Toggles.Music);
+		SettingToggle("SoundsToggle", settings.panel, AudioToggle.Toggles.Sounds);
 
 		QuitMenu quit = Obj("QuitMenu", ui, 0, 0).AddComponent<QuitMenu>();
 		quit.PanelRaycaster = quit.gameObject.AddComponent<GraphicRaycaster>();

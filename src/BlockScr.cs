@@ -109,7 +109,7 @@ public class BlockScr : MonoBehaviour {
 		if (transform.position.y > PlaygroundController.Instance.TableLine + Rend.bounds.size.y * 0.5f && Active) {
 			Active = false;
 			Tutorial = false;
-			PlaygroundController.Instance.Holes[line].PLayPassed();
+			PlaygroundController.Instance.Holes[line].PlayPassed();
 			PlaygroundController.Instance.PassedBy();
 		}
 
@@ -142,7 +142,7 @@ public class BlockScr : MonoBehaviour {
 	{
 		clicked = false;
 	}
-	public bool GetCliked()
+	public bool GetClicked()
 	{
 		return clicked;
 	}

@@ -75,7 +75,7 @@ public class GameManager : MonoBehaviour
         return V;
     }
 
-    void AddLauyout(Scenes scene, BaseController layout)
+    void AddLayout(Scenes scene, BaseController layout)
     {
         tLayouts.Add(scene, new SceneReference(layout.self, layout.Init, layout.Release, layout.Process));
     }
@@ -89,9 +89,9 @@ public class GameManager : MonoBehaviour
 
         tLayouts = new Dictionary<Scenes, SceneReference>();
 
-        AddLauyout(Scenes.Menu, MenuController.Instance);
-        AddLauyout(Scenes.Playground, PlaygroundController.Instance);
-        AddLauyout(Scenes.Splash, SplashController.Instance);
+        AddLayout(Scenes.Menu, MenuController.Instance);
+        AddLayout(Scenes.Playground, PlaygroundController.Instance);
+        AddLayout(Scenes.Splash, SplashController.Instance);
 
         // All screens start hidden; LayoutTransition shows only the target.
         PrepareLayouts();

@@ -39,7 +39,7 @@ public class HoleScr : InputBase
         return true;
 
     }
-    public void SetLightSpright(Sprite param)
+    public void SetLightSprite(Sprite param)
     {
         ChildLight.GetComponent<SpriteRenderer>().sprite = param;
     }
@@ -64,7 +64,7 @@ public class HoleScr : InputBase
         {
             ChildLightLine.SetActive(true);
             ChildLightLine.GetComponent<SpriteRenderer>().color = BadColor;
-            AudioController.PlayStream(gameObject.GetComponent<AudioSource>(),PlaygroundController.Instance.MiscklicSound);
+            AudioController.PlayStream(gameObject.GetComponent<AudioSource>(),PlaygroundController.Instance.MisclickSound);
             ChildLightLine.GetComponent<SpriteRenderer>().DOFade(1.0f, 0f).OnComplete(delegate
             {
                 ChildLightLine.GetComponent<SpriteRenderer>().DOFade(0.0f, 0.3f);
@@ -72,13 +72,13 @@ public class HoleScr : InputBase
 
         }
     }
-    public void PLayPassed()
+    public void PlayPassed()
     {
         if(!PlaygroundController.Instance.gameover)
             AudioController.PlayStream(gameObject.GetComponent<AudioSource>(),PlaygroundController.Instance.PassedBySound);
     }
 
-    public void Setline(int param)
+    public void SetLine(int param)
     {
         line = param;
     }

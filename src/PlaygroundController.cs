@@ -17,7 +17,7 @@ public class PlaygroundController : BaseController
     public bool gameover;
 
     public AudioClip GoodSound;
-    public AudioClip MiscklicSound;
+    public AudioClip MisclickSound;
     public AudioClip PassedBySound;
 
     public GameObject bannerback;
@@ -42,7 +42,7 @@ public class PlaygroundController : BaseController
         for (int i = 0; i < Holes.Length; i++)
         {
             Holes[i].transform.position = new Vector3(PNGetScreen.left + lineLength * (i + 0.5f), TableLine, 0);
-            Holes[i].Setline(i);
+            Holes[i].SetLine(i);
             Holes[i].Init();
         }
 

@@ -3,9 +3,9 @@ using DG.Tweening;
 
 public class SettingsPanel : MonoBehaviour {
 
-	private bool pannel_shown = false;
+	private bool panel_shown = false;
 
-	public RectTransform pannel;
+	public RectTransform panel;
 	public RectTransform box;
 
 	public GameObject blocker;
@@ -14,7 +14,7 @@ public class SettingsPanel : MonoBehaviour {
 	public DG.Tweening.Ease easing = DG.Tweening.Ease.InCubic;
 
 	public void OnEnable(){
-		ShowPannel(false, false);
+		ShowPanel(false, false);
 
 		CanvasBlocker.OnClick += OnBlockerClick;
 	}
@@ -25,40 +25,40 @@ public class SettingsPanel : MonoBehaviour {
 
 
 	private void OnBlockerClick(){
-		ShowPannel(false);
+		ShowPanel(false);
 	}
 
 	/// <summary>
 	/// When showing, the panel is activated before scaling up; when hiding, it is deactivated only
 	/// after the scale-down completes, so the shrink stays visible.
 	/// </summary>
-	private void ShowPannel(bool param, bool use_tween = true){
-		pannel_shown = param;
+	private void ShowPanel(bool param, bool use_tween = true){
+		panel_shown = param;
 
 		if(use_tween){
-			if(pannel_shown){
-				pannel.gameObject.SetActive(pannel_shown);
-				box.gameObject.SetActive(!pannel_shown);
+			if(panel_shown){
+				panel.gameObject.SetActive(panel_shown);
+				box.gameObject.SetActive(!panel_shown);
 			}
 
-			pannel.transform.DOScale(pannel_shown ? Vector3.one : Vector3.zero, anim_duration).SetEase(easing).OnComplete(delegate{
-				if(!pannel_shown){
-					box.gameObject.SetActive(!pannel_shown);
-					pannel.gameObject.SetActive(pannel_shown);
+			panel.transform.DOScale(panel_shown ? Vector3.one : Vector3.zero, anim_duration).SetEase(easing).OnComplete(delegate{
+				if(!panel_shown){
+					box.gameObject.SetActive(!panel_shown);
+					panel.gameObject.SetActive(panel_shown);
 				}
 			});
 		}else{
-			box.gameObject.SetActive(!pannel_shown);
-			pannel.gameObject.SetActive(pannel_shown);
-			pannel.transform.localScale = pannel_shown ? Vector3.one : Vector3.zero;
+			box.gameObject.SetActive(!panel_shown);
+			panel.gameObject.SetActive(panel_shown);
+			panel.transform.localScale = panel_shown ? Vector3.one : Vector3.zero;
 		}
 
 		// The blocker switches immediately, without waiting for the tween, so outside clicks close
 		// the panel at once.
-		blocker.SetActive(pannel_shown);
+		blocker.SetActive(panel_shown);
 	}
 
-	public void OpenSettingsPannel(){
-		ShowPannel(!pannel_shown);
+	public void OpenSettingsPanel(){
+		ShowPanel(!panel_shown);
 	}
 }

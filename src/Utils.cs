@@ -12,7 +12,7 @@ public static class Utils
 	const string PAUSE = "||";
 	static AudioClip clip;
 	static AudioSource MusicSrc;
-	static GameObject SrcParrent;
+	static GameObject SrcParent;
 	static List<AudioSource> Src = new List<AudioSource>();
 	static List<Sequence> _tweens = new List<Sequence>();
 	static int streams_count = 5;
@@ -42,18 +42,18 @@ public static class Utils
 
 	static AudioSource CreateSrc()
 	{
-		return SrcParrent.AddComponent<AudioSource>();
+		return SrcParent.AddComponent<AudioSource>();
 	}
 
 	/// <summary>
-	/// Must run before any sound call, because CreateSrc adds components to SrcParrent and needs it
+	/// Must run before any sound call, because CreateSrc adds components to SrcParent and needs it
 	/// set. The pool size can be overridden by the "StreamsCount" PlayerPrefs key and defaults to
 	/// 5.
 	/// </summary>
 	public static void InitStreams()
 	{
-		SrcParrent = GameObject.Find("AudioSourcePool");
-		if(SrcParrent==null)
+		SrcParent = GameObject.Find("AudioSourcePool");
+		if(SrcParent==null)
 		{
 			Debug.Log("AudioSourcePool not found");
 			return;
@@ -209,9 +209,9 @@ public static class Utils
 	/// Maps a point from the main camera's world space into Cam's world space through screen
 	/// coordinates.
 	/// </summary>
-	public static Vector2 ConvertPoint(Vector2 poin, Camera Cam)
+	public static Vector2 ConvertPoint(Vector2 point, Camera Cam)
 	{
-		return Cam.ScreenToWorldPoint(Camera.main.WorldToScreenPoint(poin));
+		return Cam.ScreenToWorldPoint(Camera.main.WorldToScreenPoint(point));
 	}
 
 	public static T GetRandomEnum<T>()

@@ -54,13 +54,13 @@ public class MenuTests
 		CanvasBlocker.Callback record = value => locked = value;
 		CanvasBlocker.OnCanvasLocked += record;
 		Game.Run("press Settings", "wait 0.5");
-		Assert.Equal(1, Game.Get<Transform>("SettingsPannel").localScale.x);
+		Assert.Equal(1, Game.Get<Transform>("SettingsPanel").localScale.x);
 		Assert.Null(GameObject.Find("SettingsBox"));
 		Assert.True(locked);
 
 		Game.Run("press Blocker", "wait 0.5");
 		CanvasBlocker.OnCanvasLocked -= record;
-		Assert.Null(GameObject.Find("SettingsPannel"));
+		Assert.Null(GameObject.Find("SettingsPanel"));
 		Assert.Null(GameObject.Find("Blocker"));
 		Assert.NotNull(GameObject.Find("Settings"));
 		Assert.False(locked);
