@@ -99,7 +99,7 @@ public class ButtonController : InputBase
 	private IEnumerator PeppaDance()
 	{
 		yield return new WaitForSeconds(2.0f);
-		plc.Str ();
+		plc.Dance ();
 	}
 
 	public void PauseButton(){

@@ -67,12 +67,10 @@ public class GameManager : MonoBehaviour
 
     public static T GetRandomEnum<T>()
     {
-        System.Array A = System.Enum.GetValues(typeof(T));
-        // Range with int bounds excludes the maximum, so every index from 0 to A.Length - 1 can be
+        System.Array values = System.Enum.GetValues(typeof(T));
+        // Range with int bounds excludes the maximum, so every index from 0 to values.Length - 1 can be
         // chosen.
-        T V = (T)A.GetValue(UnityEngine.Random.Range(0, A.Length));
-
-        return V;
+        return (T)values.GetValue(UnityEngine.Random.Range(0, values.Length));
     }
 
     void AddLayout(Scenes scene, BaseController layout)
@@ -109,8 +107,8 @@ public class GameManager : MonoBehaviour
 
 	void PrepareLayouts()
     {
-		foreach (KeyValuePair<Scenes, SceneReference> T in tLayouts)
-			T.Value.reference.SetActive(false);
+		foreach (KeyValuePair<Scenes, SceneReference> layout in tLayouts)
+			layout.Value.reference.SetActive(false);
     }
 
     public void Pause(bool pause)
@@ -152,8 +150,8 @@ public class GameManager : MonoBehaviour
     {
         if (open)
         {
-            TweenCallback T = () => { fadeScreen.gameObject.SetActive(false); if (callback != null) callback(); };
-            fadeScreen.DOFade(0, fadeTime).OnComplete(T);
+            TweenCallback onOpened = () => { fadeScreen.gameObject.SetActive(false); if (callback != null) callback(); };
+            fadeScreen.DOFade(0, fadeTime).OnComplete(onOpened);
         }
         else
         {
@@ -168,16 +166,16 @@ public class GameManager : MonoBehaviour
         Callback StartLayout = () =>
         {
             // Throws if the target was never registered; HowToPlay has no entry in tLayouts.
-            SceneReference T = tLayouts[to];
+            SceneReference next = tLayouts[to];
 
             PlaygroundController.Instance.bannerback.SetActive(to == Scenes.Playground);
 
             gSceneName = to;
-            gLayout = T;
+            gLayout = next;
 
-            T.reference.SetActive(true);
+            next.reference.SetActive(true);
 
-            if (T.Init != null) T.Init();
+            if (next.Init != null) next.Init();
 
             GoogleAnalytics.Instance.LogScreen(gSceneName.ToString());
 
@@ -196,14 +194,14 @@ public class GameManager : MonoBehaviour
                 break;
 
             default:
-                SceneReference P = tLayouts[gSceneName];
+                SceneReference previous = tLayouts[gSceneName];
 
                 // The outgoing screen is released and hidden only once the fade to black
                 // completes, so the swap happens out of sight.
                 SceneTransition(false, () =>
                 {
-                    if (P.Release != null) P.Release();
-                    P.reference.SetActive(false);
+                    if (previous.Release != null) previous.Release();
+                    previous.reference.SetActive(false);
 
                     InputManager.Instance.Release();
                     GTransitions.Release();

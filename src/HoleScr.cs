@@ -47,9 +47,9 @@ public class HoleScr : InputBase
     /// <summary>
     /// true is a hit, false is a miss, and null does nothing.
     /// </summary>
-    public void LightTouch(bool? popav)
+    public void LightTouch(bool? hit)
     {
-        if (popav == true)
+        if (hit == true)
         {
             ChildLightLine.SetActive(true);
             ChildLightLine.GetComponent<SpriteRenderer>().color = GoodColor;
@@ -60,7 +60,7 @@ public class HoleScr : InputBase
                 ChildLightLine.GetComponent<SpriteRenderer>().DOFade(0.0f, 0.3f);
             });
         }
-        else if (popav == false)
+        else if (hit == false)
         {
             ChildLightLine.SetActive(true);
             ChildLightLine.GetComponent<SpriteRenderer>().color = BadColor;

@@ -5,9 +5,9 @@ using UnityEngine;
 /// each SetRandomMove.
 /// </summary>
 public class Lights : MonoBehaviour {
-    float tmp;
+    float swing;
     public float rotzmax = 90, rotzmin, Speed;
-    int vector=1;
+    int direction=1;
     float time2wait;
     public void SetRandomMove()
     {
@@ -23,15 +23,15 @@ public class Lights : MonoBehaviour {
     {
         Vector3 temp = transform.rotation.eulerAngles;
 
-        // tmp tracks the swing offset on its own, because eulerAngles wraps to 0..360 and cannot
+        // swing tracks the swing offset on its own, because eulerAngles wraps to 0..360 and cannot
         // be compared with a negative limit.
-        if (tmp > rotzmax)
-            vector = -1;
-        if (tmp < rotzmin)
-            vector = 1;
+        if (swing > rotzmax)
+            direction = -1;
+        if (swing < rotzmin)
+            direction = 1;
 
-        tmp += Time.deltaTime * vector * Speed;
-        temp.z += Time.deltaTime * vector * Speed;
+        swing += Time.deltaTime * direction * Speed;
+        temp.z += Time.deltaTime * direction * Speed;
         transform.rotation = Quaternion.Euler(temp);
 
         if (time2wait > 0)

@@ -1,13 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// The menu's logo: Str plays its dance once, then its idle.
+/// The menu's logo: Dance plays its dance once, then its idle.
 /// </summary>
 public class PeppaLogoController : MonoBehaviour
 {
     public SkeletonAnimation anim;
 
-    public void Str()
+    public void Dance()
     {
         Utils.SetSpineAnimation(anim, "dance", "idle");
     }

@@ -216,9 +216,8 @@ public static class Utils
 
 	public static T GetRandomEnum<T>()
 	{
-		System.Array A = System.Enum.GetValues(typeof(T));
-		T V = (T)A.GetValue(UnityEngine.Random.Range(0,A.Length));
-		return V;
+		System.Array values = System.Enum.GetValues(typeof(T));
+		return (T)values.GetValue(UnityEngine.Random.Range(0,values.Length));
 	}
 
 	public static bool RandomBool()
