@@ -126,10 +126,9 @@ public class BlockScr : MonoBehaviour {
 	void OnMouseDown()
 	{
 		Vector2 TouchPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-		Vector2 TouchPos2d = new Vector2(TouchPos.x, TouchPos.y);
 		// Counts as clicked only if this collider is the one OverlapPoint returns, so an
 		// overlapping collider returned there instead blocks the click.
-		if(col == Physics2D.OverlapPoint(TouchPos2d)) 
+		if(col == Physics2D.OverlapPoint(TouchPos)) 
 		{
 			clicked = true;
 		}

@@ -13,11 +13,8 @@ public class DiskoLight : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// Overwritten on the next line; each frame rotates by RotateSpeed degrees per second about
-		// z.
-		float rot = transform.rotation.z;
-
-		rot = Time.deltaTime * RotateSpeed;
+		// Each frame rotates by RotateSpeed degrees per second about z.
+		float rot = Time.deltaTime * RotateSpeed;
 		
 		transform.Rotate (new Vector3(0, 0, rot));
 	}
