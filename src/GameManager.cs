@@ -68,8 +68,8 @@ public class GameManager : MonoBehaviour
     public static T GetRandomEnum<T>()
     {
         System.Array values = System.Enum.GetValues(typeof(T));
-        // Range with int bounds excludes the maximum, so every index from 0 to values.Length - 1 can be
-        // chosen.
+        // Range with int bounds excludes the maximum, so every index from 0 to values.Length - 1
+        // can be chosen.
         return (T)values.GetValue(UnityEngine.Random.Range(0, values.Length));
     }
 

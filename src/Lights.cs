@@ -23,7 +23,7 @@ public class Lights : MonoBehaviour {
     {
         Vector3 temp = transform.rotation.eulerAngles;
 
-        // swing tracks the swing offset on its own, because eulerAngles wraps to 0..360 and cannot
+        // swing tracks the offset on its own, because eulerAngles wraps to 0..360 and cannot
         // be compared with a negative limit.
         if (swing > rotzmax)
             direction = -1;
